@@ -109,6 +109,8 @@ public class AutoClickManager : MonoBehaviour {
 			PlayerPrefs.SetInt("autoIsOn", autoIsOn);
 			PlayerPrefs.SetFloat("endTime", endTime);
 			PlayerPrefs.SetFloat("clickPerTime", clickPerTime);
+			nowTime = System.DateTime.Now.Ticks;
+			PlayerPrefs.SetString ("healthTime", nowTime.ToString());
 
 			//レベルなどの数値更新
 			PlayerPrefs.SetInt("coin", gManager.coin);

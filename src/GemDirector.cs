@@ -198,6 +198,18 @@ public class GemDirector : MonoBehaviour {
 	}
 
 	public void LevelUp(){
+		exp = PlayerPrefs.GetInt("exp", 0);
+		level = PlayerPrefs.GetInt("level", 0);
+		// Same cost and cap as UIButtonLevelUp: 30 * level + 10, below level 23.
+		int cost = (level + (level + 1)) * 10 + (level * 10);
+		if(exp >= cost && level < 23){
+			seLevelObj.Play();
+			exp -= cost;
+			PlayerPrefs.SetInt("exp", exp);
+			level++;
+			PlayerPrefs.SetInt("level", level);
+			UiReset();
+		}
 	}
 
 
