@@ -48,7 +48,9 @@ public class FieldTests : GameTest
 		Assert.Equal(1, PlayerPrefs.GetInt("charaGet" + id.ToString("00")));
 		Assert.NotNull(GameObject.Find("New"));
 		Assert.NotNull(GameObject.Find("CoinEff(Clone)"));
+		Assert.NotNull(GameObject.Find("GemEffect(Clone)"));
 		Do("wait 3");
+		Assert.Null(GameObject.Find("GemEffect(Clone)"));
 		Assert.Null(GameObject.Find("Item(Clone)"));
 		Assert.Null(GameObject.Find("CoinEff(Clone)"));
 	}
