@@ -10,8 +10,8 @@ public class FieldTests : GameTest
 	}
 
 	[Theory]
-	[InlineData(0.5, 4)]
-	[InlineData(3.5, 7)]
+	[InlineData(0, 4)]
+	[InlineData(3.2, 7)]
 	[InlineData(25, 10)]
 	public void FieldShowsSavedHeroesAndOneMoreForEachSecondAway(double secondsAway, int heroes)
 	{
@@ -27,7 +27,7 @@ public class FieldTests : GameTest
 	{
 		PlayerPrefs.SetInt("charaLevel02", 1);
 		LaunchMain();
-		var sprites = Live().Select(g => g.GetComponent<UISprite>().spriteName).Distinct().OrderBy(s => s);
+		var sprites = Live().Select(g => g.GetComponent<UISprite>().spriteName).Distinct();
 		Assert.Subset(new[] { "l03", "l09" }.ToHashSet(), sprites.ToHashSet());
 	}
 

@@ -29,7 +29,7 @@ public abstract class GameTest
 
 	protected static void Language(string culture)
 	{
-		CultureInfo.CurrentUICulture = CultureInfo.DefaultThreadCurrentUICulture = new CultureInfo(culture);
+		CultureInfo.CurrentCulture = CultureInfo.CurrentUICulture = new CultureInfo(culture);
 	}
 
 	/// <summary>Launches with the opening seen, so the main scene is up.</summary>
