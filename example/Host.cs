@@ -83,6 +83,7 @@ public class Host
 	/// <summary>An NGUI click: the button's event calls the method on its target, or on the button itself.</summary>
 	static void Click(string name, string method)
 	{
+		Loop.Starts();
 		var button = GameObject.Find(name);
 		if (button == null) { Console.WriteLine("no active object " + name); return; }
 		var target = button.GetComponent<ButtonTarget>();

@@ -17,6 +17,15 @@ public class TappingTests : GameTest
 	}
 
 	[Fact]
+	public void FirstClickOfALaunchThatSkipsTheOpeningComesAfterTheStarts()
+	{
+		PlayerPrefs.SetInt("opening", 1);
+		host.Launch();
+		Do(Tap);
+		Assert.Equal("*1", Text("CoinNum"));
+	}
+
+	[Fact]
 	public void FiveTapsFromAFreshStartTakeTwoHundredthsOfHealth()
 	{
 		LaunchMain();

@@ -62,7 +62,7 @@ namespace UnityEngine
 			Time.Advance(deltaTime);
 			Input.NextFrame();
 			var live = Behaviours();
-			foreach (var b in live) if (Runs(b) && !b.started) { b.started = true; Call(b, "Start"); }
+			Starts(live);
 			foreach (var b in live) if (Runs(b)) Call(b, "Update");
 			foreach (var r in routines.ToList())
 			{
@@ -75,6 +75,14 @@ namespace UnityEngine
 			if (nextScene != null) { var name = nextScene; nextScene = null; Load(name); }
 			foreach (var g in doomed.ToList()) Kill(g);
 			doomed.Clear();
+		}
+
+		/// <summary>The Start calls that the next frame would make first: a player's input comes after them.</summary>
+		public static void Starts() { Starts(Behaviours()); }
+
+		static void Starts(List<MonoBehaviour> live)
+		{
+			foreach (var b in live) if (Runs(b) && !b.started) { b.started = true; Call(b, "Start"); }
 		}
 
 		public static void Tap(float x, float y) { Input.Tap(x, y); }
