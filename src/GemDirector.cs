@@ -156,6 +156,7 @@ public class GemDirector : MonoBehaviour {
 		float barWidth = (float)(comp+1)/(float)maxLevel;
 
 		goldUi.text = exp.ToString();
+		levelButtonUi.Reset();
 
 	}
 

@@ -84,6 +84,20 @@ public class FieldTests : GameTest
 	}
 
 	[Fact]
+	public void GoldFromAHeroLightsTheLevelUpButtonAndAHireTurnsItOff()
+	{
+		PlayerPrefs.SetInt("level", 1);
+		PlayerPrefs.SetInt("exp", 39);
+		LaunchMain();
+		Assert.NotNull(GameObject.Find("LevelUpOff"));
+		Do("tap 100 250", "wait 0.8");
+		Assert.NotNull(GameObject.Find("LevelUpOn"));
+		Do("click HeroListButton", "wait 0.5", "click 01");
+		Assert.Null(GameObject.Find("LevelUpOn"));
+		Assert.NotNull(GameObject.Find("LevelUpOff"));
+	}
+
+	[Fact]
 	public void DebugButtonsRewriteTheSave()
 	{
 		PlayerPrefs.SetInt("exp", 40);
