@@ -161,8 +161,9 @@ public class AutoClickManager : MonoBehaviour {
 					autoIsOn = 0;
 					PlayerPrefs.SetInt("autoIsOn", 0);
 				}else{
-					// Otherwise the seconds away come off endTime, and no clicks are granted for
-					// them.
+					// Otherwise the seconds away come off endTime, and the clicks for them are
+					// granted: 10 s away with clickPerTime 1 calls SetClick(10).
+					gManager.SetClick((int)(diffTime/clickPerTime));
 					endTime = endTime - diffTime;
 					PlayerPrefs.SetFloat("endTime", endTime);
 				}

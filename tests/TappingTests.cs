@@ -89,6 +89,7 @@ public class TappingTests : GameTest
 		SavedTicks("healthTime", 10.5);
 		Do("resume");
 		Assert.Equal(50f, PlayerPrefs.GetFloat("endTime"));
+		Assert.Equal(10, PlayerPrefs.GetInt("coin"));
 		Assert.Equal(1, PlayerPrefs.GetInt("autoIsOn"));
 	}
 
