@@ -152,7 +152,6 @@ public static class Scenes
 			gem.transform.localPosition = new Vector3(100 + 110 * (i % 5), 250 + 150 * (i / 5), 0);
 			gem.AddComponent<Collider>().size = new Vector3(100, 100, 0);
 			var control = director.gems[i] = gem.AddComponent<GemGetControl>();
-			control.touchOK = false;
 			control.animRootObj = gem.AddComponent<Animation>();
 			control.animRootObj.clip = "charaFw";
 			control.fallAnimName = "charaFall";

@@ -25,7 +25,7 @@ public class GemGetControl : MonoBehaviour {
 	
 	private int myCharaNum;
 	private int liveSpriteAlphaFlag;
-	public bool touchOK = true;
+	public bool touchOK;
 
 	/// <summary>
 	/// Sprite names indexed by character number 0 to 4; the same order is used in HeroZukanListSet,
@@ -48,7 +48,7 @@ public class GemGetControl : MonoBehaviour {
 	void Update () {
 		RaycastHit hit;
 		// Only a character not yet tapped reacts, so one tap starts exactly one flight; Reset
-		// re-arms it.
+		// arms it.
 		if(touchOK == true)
 		{
 			if(Input.GetMouseButton(0))

@@ -19,6 +19,7 @@ public class FieldTests : GameTest
 		SavedTicks("gemTime", secondsAway);
 		LaunchMain();
 		Assert.Equal(heroes, Live().Length);
+		Assert.Equal(heroes, Get<GemDirector>("GameManager").gems.Count(g => g.touchOK));
 		Assert.Equal(1, PlayerPrefs.GetInt("charaLevel00"));
 	}
 
