@@ -14,6 +14,8 @@ public class UIButtonStats : MonoBehaviour {
 
 	public float eipeTime;
 	public bool isBackButton;
+
+	private bool isClick = false;
 	// Use this for initialization
 	void Start () {
 	
@@ -25,8 +27,13 @@ public class UIButtonStats : MonoBehaviour {
 
 	void OnClick()
 	{
-		wipeAnim.Play(wipeInAnimName);
-		StartCoroutine("ClickAfter");
+		// A tap while a wipe is pending is ignored, so each tap shifts home only once.
+		if(false == isClick)
+		{
+			wipeAnim.Play(wipeInAnimName);
+			StartCoroutine("ClickAfter");
+			isClick = true;
+		}
 	}
 
 	IEnumerator ClickAfter()
@@ -44,6 +51,7 @@ public class UIButtonStats : MonoBehaviour {
 			uiHome.transform.Translate(2000,0,0);
 			wipeAnim.Play(wipeOutAnimName);
 		}
+		isClick = false;
 	}
 
 }

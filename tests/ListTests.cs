@@ -122,7 +122,7 @@ public class ListTests : GameTest
 		PlayerPrefs.SetInt("totalHero", 4321);
 		PlayerPrefs.SetInt("totalTime", 7500);
 		LaunchMain();
-		Do("click StatsButton", "wait 0.5");
+		Do("click StatsButton", "click StatsButton", "wait 0.5");
 		Assert.Equal(fill, Get<UISprite>("Map").fillAmount, 3);
 		Assert.Equal(ningen, Text("Ningen"));
 		Assert.Equal(mazoku, Text("Mazoku"));
