@@ -222,7 +222,7 @@ public class GemDirector : MonoBehaviour {
 		if(DEBUG){
 		 	if(GUI.Button(new Rect(10f, 96f, 128f, 64f), "Reset")){
 		 		PlayerPrefs.SetInt ("exp", 0);
-		 		PlayerPrefs.SetInt ("level", 0);
+		 		PlayerPrefs.DeleteKey ("level");
 		 		PlayerPrefs.SetInt ("spawnOK", 1);
 		 		PlayerPrefs.SetInt("opening", 0);
 		 		PlayerPrefs.SetInt("ending", 0);
