@@ -93,8 +93,8 @@ public class GemDirector : MonoBehaviour {
 	void Reset(){
 		int touchOkNum = 0;
 
-		foreach(GemGetControl g_l in gems){
-			if (g_l.touchOK && !g_l.moveOk){
+		foreach(GemGetControl gem in gems){
+			if (gem.touchOK && !gem.moveOk){
 				touchOkNum++;
 			}
 		}
