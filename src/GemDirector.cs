@@ -153,8 +153,6 @@ public class GemDirector : MonoBehaviour {
 	public void UiReset(){
 		exp = PlayerPrefs.GetInt("exp", 0);
 
-		float barWidth = (float)(comp+1)/(float)maxLevel;
-
 		goldUi.text = exp.ToString();
 		levelButtonUi.Reset();
 
